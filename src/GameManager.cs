@@ -8,12 +8,12 @@ public class GameManager
 
 	//For Game Object
 	public string ShapeColor;
-	public string ShapType;
-	public string patrenSelect;
+	public string ShapeType;
+	public string patternSelect;
 
-	public string initShapColor;
-	public string initShapType;
-	public string initPatren;
+	public string initShapeColor;
+	public string initShapeType;
+	public string initPattern;
 
 	//For Counter Score	
 	public int Collected_Score;
@@ -22,7 +22,7 @@ public class GameManager
 	public int Pattern_No; 
 	public int Check_Camera;
 	public int Enable_Handles;
-	public int Rendom_Orders;
+	public int Random_Orders;
 	public int Check_Color;
 	public int Count_Correct;
 	public bool Start_Time;

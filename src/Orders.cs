@@ -23,7 +23,7 @@ public class Orders : MonoBehaviour {
 		 
 	 Pattern_Call = Random.Range(1,12);
 		Call_Rand.GetComponent<tk2dSprite>().SetSprite("p_"+Pattern_Call);
-		GameManager.Instance.initPatren =  "p_"+Pattern_Call;
+		GameManager.Instance.initPattern =  "p_"+Pattern_Call;
 	
 	     
 
@@ -38,7 +38,7 @@ iTween.RotateTo(Call_Rand,iTween.Hash("z",rotate,"time",1f, "easetype", iTween.E
 			Object_Val = Random.Range(1,5); 
 			 
 			Change_Sprite.GetComponent<tk2dSprite>().SetSprite("item"+(GameManager.Instance.Level_Type-1)+Object_Val);
-			GameManager.Instance.initShapType = "item"+(GameManager.Instance.Level_Type-1)+Object_Val;
+			GameManager.Instance.initShapeType = "item"+(GameManager.Instance.Level_Type-1)+Object_Val;
 			ColorSelection(Object_Val);
 		   
 		}
@@ -49,7 +49,7 @@ iTween.RotateTo(Call_Rand,iTween.Hash("z",rotate,"time",1f, "easetype", iTween.E
 			 int Level_Type_4 =Random.Range(1,5); 
 			 GameManager.Instance.Level_Selection = Level_Type_4;
 			  Change_Sprite.GetComponent<tk2dSprite>().SetSprite("item"+(Level_Type_4)+Object_Val);
-			  GameManager.Instance.initShapType = "item"+(Level_Type_4)+Object_Val;
+			  GameManager.Instance.initShapeType = "item"+(Level_Type_4)+Object_Val;
 			  ColorSelection(Object_Val);
 		   
 		}
@@ -60,7 +60,7 @@ iTween.RotateTo(Call_Rand,iTween.Hash("z",rotate,"time",1f, "easetype", iTween.E
 			  int Level_Type_5 =Random.Range(1,6); 
 			  GameManager.Instance.Level_Selection = Level_Type_5;
 			   Change_Sprite.GetComponent<tk2dSprite>().SetSprite("item"+(Level_Type_5)+Object_Val);
-			   GameManager.Instance.initShapType = "item"+(Level_Type_5)+Object_Val;
+			   GameManager.Instance.initShapeType = "item"+(Level_Type_5)+Object_Val;
 			   ColorSelection(Object_Val);
 		   
 		}
@@ -71,7 +71,7 @@ iTween.RotateTo(Call_Rand,iTween.Hash("z",rotate,"time",1f, "easetype", iTween.E
 			 int Level_Type_6 =Random.Range(2,7);
 			 GameManager.Instance.Level_Selection = Level_Type_6;
 			  Change_Sprite.GetComponent<tk2dSprite>().SetSprite("item"+(Level_Type_6)+Object_Val);
-			  GameManager.Instance.initShapType = "item"+(Level_Type_6)+Object_Val;
+			  GameManager.Instance.initShapeType = "item"+(Level_Type_6)+Object_Val;
 			  ColorSelection(Object_Val);
 		   
 		}
@@ -82,7 +82,7 @@ iTween.RotateTo(Call_Rand,iTween.Hash("z",rotate,"time",1f, "easetype", iTween.E
 			 int Level_Type_7 =Random.Range(2,9);
 			 GameManager.Instance.Level_Selection = Level_Type_7;
 			  Change_Sprite.GetComponent<tk2dSprite>().SetSprite("item"+(Level_Type_7)+Object_Val);
-			  GameManager.Instance.initShapType = "item"+(Level_Type_7)+Object_Val;
+			  GameManager.Instance.initShapeType = "item"+(Level_Type_7)+Object_Val;
 			  ColorSelection(Object_Val);
 		   
 		}
@@ -93,19 +93,19 @@ iTween.RotateTo(Call_Rand,iTween.Hash("z",rotate,"time",1f, "easetype", iTween.E
 		switch(value)
 		{
 			case 1:
-			GameManager.Instance.initShapColor = "Green";
+			GameManager.Instance.initShapeColor = "Green";
 			
 			break;
 			case 2:
-			GameManager.Instance.initShapColor = "Yellow";
+			GameManager.Instance.initShapeColor = "Yellow";
 			break;
 			
 			case 3:
-			GameManager.Instance.initShapColor = "Purple";
+			GameManager.Instance.initShapeColor = "Purple";
 			break;
 			
 			case 4:
-			GameManager.Instance.initShapColor = "Red";
+			GameManager.Instance.initShapeColor = "Red";
 			break;
 		}
 	}

@@ -39,7 +39,7 @@ public class Patren_Selection : MonoBehaviour {
 	{
 		GameManager.Instance.Check_Camera = 3;
 		GameManager.Instance.Pattern_No = value;
-		GameManager.Instance.patrenSelect = "p_" + value;
+		GameManager.Instance.patternSelect = "p_" + value;
 		Packing.GetComponent<tk2dButton>().enabled = false; 
 		iTween.ScaleTo(Bg_Pattern, iTween.Hash("x",0f,"y",0f, "time", 0.3f,"easetype", iTween.EaseType.linear));
 		StartCoroutine("Hit");
@@ -59,13 +59,13 @@ public class Patren_Selection : MonoBehaviour {
 	
 	void Compare_Order()
 	{
-		ComparesObject(GameManager.Instance.initShapType,GameManager.Instance.initShapColor,GameManager.Instance.initPatren,GameManager.Instance.ShapType,GameManager.Instance.ShapeColor,GameManager.Instance.patrenSelect);
+		ComparesObject(GameManager.Instance.initShapeType,GameManager.Instance.initShapeColor,GameManager.Instance.initPattern,GameManager.Instance.ShapeType,GameManager.Instance.ShapeColor,GameManager.Instance.patternSelect);
 		
 	
 	}
-	void ComparesObject(string initShape,string initColor,string initPatren,string selectShape,string selectColor,string selectPatren)
+	void ComparesObject(string initShape,string initColor,string initPattern,string selectShape,string selectColor,string selectPattern)
 	{
-		if(initColor==selectColor && initShape==selectShape && initPatren==selectPatren)
+		if(initColor==selectColor && initShape==selectShape && initPattern==selectPattern)
 		{
 			Ok.GetComponent<tk2dSprite>().SetSprite("Tick");
 			GameManager.Instance.Count_Correct++;
@@ -98,7 +98,7 @@ public class Patren_Selection : MonoBehaviour {
 		   
 		Pattern_Call = Random.Range(1,12);
 		Call_Rand.GetComponent<tk2dSprite>().SetSprite("p_"+Pattern_Call);
-		GameManager.Instance.initPatren =  "p_"+Pattern_Call;
+		GameManager.Instance.initPattern =  "p_"+Pattern_Call;
 		
 		GameObject.Find("Scene2").GetComponent<Orders>().Check_Level_Type();
 		

@@ -40,42 +40,42 @@ public class Shape_Selection : MonoBehaviour {
 		{
 		case 1:
 			Change_Shape.GetComponent<tk2dSprite>().SetSprite("item0"+GameManager.Instance.Color_No);
-			GameManager.Instance.ShapType = "item0"+GameManager.Instance.Color_No;
+			GameManager.Instance.ShapeType = "item0"+GameManager.Instance.Color_No;
 
 			break;
 		case 2:
 			Change_Shape.GetComponent<tk2dSprite>().SetSprite("item1"+GameManager.Instance.Color_No);
-			GameManager.Instance.ShapType = "item1"+GameManager.Instance.Color_No;
+			GameManager.Instance.ShapeType = "item1"+GameManager.Instance.Color_No;
 			break;
 
 		case 3:
 			Change_Shape.GetComponent<tk2dSprite>().SetSprite("item2"+GameManager.Instance.Color_No);
-			GameManager.Instance.ShapType = "item2"+GameManager.Instance.Color_No;
+			GameManager.Instance.ShapeType = "item2"+GameManager.Instance.Color_No;
 			break;
 
 		case 4:
 			Change_Shape.GetComponent<tk2dSprite>().SetSprite("item3"+GameManager.Instance.Color_No);
-			GameManager.Instance.ShapType = "item3"+GameManager.Instance.Color_No;
+			GameManager.Instance.ShapeType = "item3"+GameManager.Instance.Color_No;
 			break;
 		case 5:
 			Change_Shape.GetComponent<tk2dSprite>().SetSprite("item4"+GameManager.Instance.Color_No);
-			GameManager.Instance.ShapType = "item4"+GameManager.Instance.Color_No;
+			GameManager.Instance.ShapeType = "item4"+GameManager.Instance.Color_No;
 			break;
 		case 6:
 			Change_Shape.GetComponent<tk2dSprite>().SetSprite("item5"+GameManager.Instance.Color_No);
-			GameManager.Instance.ShapType = "item5"+GameManager.Instance.Color_No;
+			GameManager.Instance.ShapeType = "item5"+GameManager.Instance.Color_No;
 			break;
 		case 7:
 			Change_Shape.GetComponent<tk2dSprite>().SetSprite("item6"+GameManager.Instance.Color_No);
-			GameManager.Instance.ShapType = "item6"+GameManager.Instance.Color_No;
+			GameManager.Instance.ShapeType = "item6"+GameManager.Instance.Color_No;
 			break;
 		case 8:
 			Change_Shape.GetComponent<tk2dSprite>().SetSprite("item7"+GameManager.Instance.Color_No);
-			GameManager.Instance.ShapType = "item7"+GameManager.Instance.Color_No;
+			GameManager.Instance.ShapeType = "item7"+GameManager.Instance.Color_No;
 			break;
 		case 9:
 			Change_Shape.GetComponent<tk2dSprite>().SetSprite("item8"+GameManager.Instance.Color_No);
-			GameManager.Instance.ShapType = "item8"+GameManager.Instance.Color_No;
+			GameManager.Instance.ShapeType = "item8"+GameManager.Instance.Color_No;
 			break;
 		}
 		

@@ -82,7 +82,7 @@ public class JobTests : Play
 		}).ToArray();
 		Assert.All(shapes, s => Assert.Matches("^item[2-6][1-4]$", s));
 		Assert.Equal("23456", string.Concat(shapes.Select(s => s[4]).Distinct().OrderBy(c => c)));
-		Assert.Equal(new[] { "Green", "Yellow", "Purple", "Red" }[shapes.Last()[5] - '1'], GameManager.Instance.initShapColor);
+		Assert.Equal(new[] { "Green", "Yellow", "Purple", "Red" }[shapes.Last()[5] - '1'], GameManager.Instance.initShapeColor);
 	}
 
 	[Fact]
