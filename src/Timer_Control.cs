@@ -140,7 +140,7 @@ public class Timer_Control : MonoBehaviour
 		if(GameManager.Instance.Level_Type>3 && GameManager.Instance.Level_Type<8 && 
 		   GameManager.Instance.Count_Time>20 && GameManager.Instance.Count_Correct==4)
 		{
-			ShowDailogeScreen();
+			ShowDialogScreen();
 			Disable_All();
 			StartCoroutine(StarAnimationPlay(3));
 			GameManager.Instance.Start_Time=true;
@@ -149,7 +149,7 @@ public class Timer_Control : MonoBehaviour
 		else if(GameManager.Instance.Level_Type>3 && GameManager.Instance.Level_Type<8 && 
 		   GameManager.Instance.Count_Time>10 && GameManager.Instance.Count_Correct==4)
 		{
-			ShowDailogeScreen();
+			ShowDialogScreen();
 			Disable_All();
 			StartCoroutine(StarAnimationPlay(2));
 			GameManager.Instance.Start_Time=true;
@@ -158,7 +158,7 @@ public class Timer_Control : MonoBehaviour
 		else if(GameManager.Instance.Level_Type>3 && GameManager.Instance.Level_Type<8 && 
 		   GameManager.Instance.Count_Time>1 && GameManager.Instance.Count_Correct==4)
 		{
-			ShowDailogeScreen();
+			ShowDialogScreen();
 			Disable_All();
 			StartCoroutine(StarAnimationPlay(1));
 			GameManager.Instance.Start_Time=true;
@@ -167,7 +167,7 @@ public class Timer_Control : MonoBehaviour
 		else if(GameManager.Instance.Level_Type>7 && GameManager.Instance.Level_Type<=9 && 
 		   GameManager.Instance.Count_Time>20 && GameManager.Instance.Count_Correct==5)
 		{
-			ShowDailogeScreen();
+			ShowDialogScreen();
 			Disable_All();
 			StartCoroutine(StarAnimationPlay(3));
 			GameManager.Instance.Start_Time=true;
@@ -176,7 +176,7 @@ public class Timer_Control : MonoBehaviour
 		else if(GameManager.Instance.Level_Type>7 && GameManager.Instance.Level_Type<=9 &&
 		   GameManager.Instance.Count_Time>10 && GameManager.Instance.Count_Correct==5)
 		{
-			ShowDailogeScreen();
+			ShowDialogScreen();
 			Disable_All();
 			StartCoroutine(StarAnimationPlay(2));
 			GameManager.Instance.Start_Time=true;
@@ -185,7 +185,7 @@ public class Timer_Control : MonoBehaviour
 		else if(GameManager.Instance.Level_Type>7 && GameManager.Instance.Level_Type<=9 &&
 		   GameManager.Instance.Count_Time>1 && GameManager.Instance.Count_Correct==5)
 		{
-			ShowDailogeScreen();
+			ShowDialogScreen();
 			Disable_All();
 			StartCoroutine(StarAnimationPlay(1));
 			GameManager.Instance.Start_Time=true;
@@ -194,7 +194,7 @@ public class Timer_Control : MonoBehaviour
 		else if(GameManager.Instance.Level_Type<=3 && GameManager.Instance.Count_Time>20 && 
 		   GameManager.Instance.Count_Correct==3)
 		{
-			ShowDailogeScreen();
+			ShowDialogScreen();
 			Disable_All();
 			StartCoroutine(StarAnimationPlay(3));
 			GameManager.Instance.Start_Time=true;
@@ -203,7 +203,7 @@ public class Timer_Control : MonoBehaviour
 		else if(GameManager.Instance.Level_Type<=3 && GameManager.Instance.Count_Time>10 && 
 		   GameManager.Instance.Count_Correct==3)
 		{
-			ShowDailogeScreen();
+			ShowDialogScreen();
 			Disable_All();
 			StartCoroutine(StarAnimationPlay(2));
 			GameManager.Instance.Start_Time=true;
@@ -212,7 +212,7 @@ public class Timer_Control : MonoBehaviour
 		else if(GameManager.Instance.Level_Type<=3 && GameManager.Instance.Count_Time>1 && 
 		   GameManager.Instance.Count_Correct==3)
 		{
-			ShowDailogeScreen();
+			ShowDialogScreen();
 			Disable_All();
 			StartCoroutine(StarAnimationPlay(1));
 			GameManager.Instance.Start_Time=true;
@@ -230,7 +230,7 @@ public class Timer_Control : MonoBehaviour
 		}
 	}
 	
-	void ShowDailogeScreen()
+	void ShowDialogScreen()
 	{
 		iTween.MoveTo(Win_Board, iTween.Hash("x",0.2038498f, "y",0.6747425f, "time",0.5f, 
 		                                     "easetype",iTween.EaseType.easeInBounce));
