@@ -6,8 +6,7 @@ public class Rotation : MonoBehaviour
 	public float time = 0.5f;
 	void Start ()
 	{		
-		float tempValue = rotationvalue*-1;
-		gameObject.transform.Rotate(new Vector3(0, 0,tempValue));
+		gameObject.transform.Rotate(new Vector3(0, 0,-rotationvalue));
 		iTween.RotateTo(this.gameObject, 
 		                iTween.Hash ("z",rotationvalue , "time",time,
 		             "looptype", "pingpong","easetype",iTween.EaseType.linear));

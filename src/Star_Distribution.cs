@@ -8,9 +8,7 @@ public class Star_Distribution : MonoBehaviour {
 	}
 	public void Get_Stars()
 	{
-		int i = GameManager.Instance.Level_Type;
-		
-		switch(i)
+		switch(GameManager.Instance.Level_Type)
 		{
 			
 			
