@@ -130,7 +130,7 @@ public class JobTests : Play
 	public void Right_parcel_gets_a_tick_and_a_count_then_a_new_order()
 	{
 		Level(1);
-		int pattern = int.Parse(Get<tk2dSprite>("Call_Rand").CurrentSprite.Substring(2));
+		int pattern = Ordered_Pattern();
 		To_Packing();
 		Do("click Packing", "wait 0.4");
 		Assert.Equal(0.8, Get("Bg_Pattern").transform.localScale.y, 0.01);

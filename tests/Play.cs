@@ -88,10 +88,16 @@ public abstract class Play : IDisposable
 			"click Patren", "wait 0.4", "click Shape" + (order[4] - '0' + 1), "click Shapes", "wait 1");
 	}
 
+	// The pattern number that the order shows on Call_Rand.
+	protected static int Ordered_Pattern()
+	{
+		return int.Parse(Get<tk2dSprite>("Call_Rand").CurrentSprite.Substring(2));
+	}
+
 	// One right parcel, up to the new order.
 	protected static void Parcel()
 	{
-		int pattern = int.Parse(Get<tk2dSprite>("Call_Rand").CurrentSprite.Substring(2));
+		int pattern = Ordered_Pattern();
 		To_Packing();
 		Do("click Packing", "wait 0.4", "click Pattern" + pattern, "wait 4");
 	}

@@ -31,7 +31,7 @@ public class RuleTests : Play
 	public void Wrong_parcel_shows_the_red_x_and_worry_counts_nothing_and_brings_a_new_order()
 	{
 		Level(1);
-		int pattern = int.Parse(Get<tk2dSprite>("Call_Rand").CurrentSprite.Substring(2));
+		int pattern = Ordered_Pattern();
 		To_Packing();
 		Do("click Packing", "wait 0.4", "click Pattern" + (pattern % 11 + 1), "wait 3");
 		Assert.Equal("Red-X-3", Get<tk2dSprite>("Ok").CurrentSprite);
